@@ -105,13 +105,13 @@ left_time=top_time-Time.time;
 
 eg_police_damage_width=rect_police_damage.width;
 
-if(GameControlsNew.game_mode_s==1 && rect_police_damage.width>=0){
+if(GameControlsNew.game_mode_s==1 && rect_police_damage.width<=0){
 rect_police_damage.width=0;
 }
 
 
 
-if(!GameControlsNew.end_game_state && GameControlsNew.game_mode_s==1 && rect_police_damage.width >=0f){
+if(!GameControlsNew.end_game_state && GameControlsNew.game_mode_s==1 && rect_police_damage.width <=0f){
 GameControlsNew.end_game_state=true;
 	GameControlsNew.complete_game=false;			
 }
