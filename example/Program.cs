@@ -101,10 +101,10 @@ public static class Program {
     }
 
     static void Garage() {
-        Say("stars", Texts("LabelStars", 1));
-        Say("lock labels", Texts("Tire2Lbl", 1) + " " + Texts("Tire3Lbl", 1) + " " + string.Join(" ", Enumerable.Range(2, 6).Select(i => Texts("Spoiler" + i + "Lbl", 1))));
+        Say("stars", Text("LabelStars"));
+        Say("lock labels", Text("Tire2Lbl") + " " + Text("Tire3Lbl") + " " + string.Join(" ", Enumerable.Range(2, 6).Select(i => Text("Spoiler" + i + "Lbl"))));
         Say("spoiler locks shown", string.Join(" ", Enumerable.Range(0, 6).Select(i => Shown("SpoilerLock" + i))));
-        Say("buttons", Texts("labelStart", 1) + ", " + Texts("labelRateGift", 1));
+        Say("buttons", Text("labelStart") + ", " + Text("labelRateGift"));
     }
 
     static void Slip(GameObject car, float slip) {
@@ -119,8 +119,12 @@ public static class Program {
         return GameObject.Find(name) != null;
     }
 
+    static string Text(string name) {
+        return GameObject.Find(name).GetComponent<UILabel>().text;
+    }
+
     static string Texts(string prefix, int count) {
-        return string.Join(" | ", Enumerable.Range(0, count).Select(i => GameObject.Find(count == 1 ? prefix : prefix + i).GetComponent<UILabel>().text));
+        return string.Join(" | ", Enumerable.Range(0, count).Select(i => Text(prefix + i)));
     }
 
     static string Textures(params string[] prefixes) {

@@ -37,15 +37,15 @@ public static class Scenes {
 
     public static void GarageScene() {
         Garage garage = Add<Garage>("Garage");
-        garage.labelStart = Labels("labelStart", 1)[0];
-        garage.labelRateGift = Labels("labelRateGift", 1)[0];
+        garage.labelStart = Label("labelStart");
+        garage.labelRateGift = Label("labelRateGift");
         garage.labelRateGift.AddComponent<RateGift>();
         garage.tiresLock = Objs("TireLock", 2, true);
         garage.spoilerLock = Objs("SpoilerLock", 6, true);
-        Labels("LabelStars", 1);
-        Labels("Tire2Lbl", 1);
-        Labels("Tire3Lbl", 1);
-        for (int i = 2; i <= 7; i++) Labels("Spoiler" + i + "Lbl", 1);
+        Label("LabelStars");
+        Label("Tire2Lbl");
+        Label("Tire3Lbl");
+        for (int i = 2; i <= 7; i++) Label("Spoiler" + i + "Lbl");
 
         ModifiedSettings car = CarParts(Obj("GarageCar", true));
         for (int i = 0; i < 3; i++) {
@@ -77,8 +77,9 @@ public static class Scenes {
         car.transform.position = new Vector3(0f, 0.5f, 0f);
         CarControlNew drive = car.AddComponent<CarControlNew>();
         Blank(drive);
+        string[] wheelNames = { "FrontWheel1", "FrontWheel2", "RearWheel1", "RearWheel2" };
         WheelCollider[] wheels = new WheelCollider[4];
-        for (int i = 0; i < 4; i++) wheels[i] = Add<WheelCollider>(new[] { "FrontWheel1", "FrontWheel2", "RearWheel1", "RearWheel2" }[i]);
+        for (int i = 0; i < 4; i++) wheels[i] = Add<WheelCollider>(wheelNames[i]);
         drive.frontWheel1 = wheels[0];
         drive.frontWheel2 = wheels[1];
         drive.rearWheel1 = wheels[2];
@@ -157,8 +158,12 @@ public static class Scenes {
 
     static GameObject[] Labels(string prefix, int count) {
         GameObject[] labels = new GameObject[count];
-        for (int i = 0; i < count; i++) labels[i] = Add<UILabel>(count == 1 ? prefix : prefix + i).gameObject;
+        for (int i = 0; i < count; i++) labels[i] = Label(prefix + i);
         return labels;
+    }
+
+    static GameObject Label(string name) {
+        return Add<UILabel>(name).gameObject;
     }
 
     static GameObject Lang(string name, int lang) {
