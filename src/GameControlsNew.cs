@@ -157,7 +157,7 @@ Time.timeScale=1;
 		Application.LoadLevel(6);
 		}
 		if(game_mode==3){
-		Application.LoadLevel(0);
+		Application.LoadLevel(3);
 		}
    }
 

@@ -34,7 +34,7 @@ public class ScreenTests : GameTest {
     [Theory]
     [InlineData(1, "ParkingLevels", "ParkingLevels")]
     [InlineData(2, "DriftLevels", "DriftLevels")]
-    [InlineData(3, "Menu", "GameModes")]
+    [InlineData(3, "GameModes", "GameModes")]
     public void LevelsAndEscapeLeadToTheScenesOfTheMode(int mode, string levels, string escape) {
         Player.Play(mode, 1);
         Player.Frame();
