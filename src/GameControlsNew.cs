@@ -77,7 +77,7 @@ rect_btn_replay = new Rect (1f+3f*ratio_w+btn_width*ratio_w, 1f, btn_width*ratio
 rect_btn_levels = new Rect (1f+6f*ratio_w+2f*btn_width*ratio_w, 1f, btn_width*ratio_w, btn_height*ratio_h);
 rect_btn_home = new Rect (1f+9f*ratio_w+3*btn_width*ratio_w, 1f, btn_width*ratio_w, btn_height*ratio_h);
 rect_btn_sound = new Rect (1f+12f*ratio_w+4*btn_width*ratio_w, 1f, btn_width*ratio_w, btn_height*ratio_h);
-rect_transparent_bg= new Rect (0f, 0f,800*ratio_w, 480*ratio_h);
+rect_transparent_bg= new Rect (0f, 0f,Menu.scrWidth*ratio_w, Menu.scrHeight*ratio_h);
 
 }
 

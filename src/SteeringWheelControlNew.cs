@@ -29,7 +29,7 @@ public class SteeringWheelControlNew : MonoBehaviour
     void Start()
     {
         // Scales from an 800-pixel reference width: 220 on a 1600-wide screen becomes 440.
-        wheelSize = wheelSize*Screen.width/800;
+        wheelSize = wheelSize*Screen.width/Menu.scrWidth;
         wheelSizeCon = wheelSize;
 
         wheelBeingHeld = false;
