@@ -51,7 +51,7 @@ private bool state_next;
 private float reklam_width=100F;
 private float reklam_height=100F;	
 
-private bool current_level_name;
+private bool level_name_set;
 
 
 void Start () {
@@ -100,9 +100,9 @@ void Update () {
 	
 	// The level name is set once, in Update, so EarnStar and MarkLevelCompleted save to the
 	// profile key "Parking_Game N" for the current level.
-	if(!current_level_name){
+	if(!level_name_set){
 		MadLevelManager.MadLevel.currentLevelName="Parking_Game "+GameControlsNew.current_level;
-		current_level_name=true;
+		level_name_set=true;
 	}
 	
 }	

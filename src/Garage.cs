@@ -65,9 +65,9 @@ public class Garage : MonoBehaviour {
 
         // Each of these scene objects must exist under exactly this name. Otherwise GetComponent
         // is called on null and Start stops with an exception.
-        UILabel decors = GameObject.Find("LabelStars").GetComponent<UILabel>();
+        UILabel labelStars = GameObject.Find("LabelStars").GetComponent<UILabel>();
 
-        decors.text = stars_gained+"/"+stars_total;
+        labelStars.text = stars_gained+"/"+stars_total;
 
         UILabel lt1 = GameObject.Find("Tire2Lbl").GetComponent<UILabel>();
 
