@@ -70,30 +70,12 @@ top_time=Time.time + LevelControlMode2.times[GameControlsNew.current_level-1];
 current_points_req=LevelControlMode2.points_req[GameControlsNew.current_level-1];
 }
 
-float c = gs_time.fontSize;
- int ci = (int)(c * ratio_w);
+gs_time.contentOffset = new Vector2( (int)(gs_time.contentOffset.x * ratio_w),(int)(gs_time.contentOffset.y * ratio_w));
+gs_time.fontSize = (int)(gs_time.fontSize * ratio_w);
 
-float c1 = gs_time.contentOffset.x;
-int c1i = (int)(c1 * ratio_w);
+police_damage.fontSize = (int)(police_damage.fontSize * ratio_w);
 
-float c2 = gs_time.contentOffset.y;
-int c2i = (int)(c2 * ratio_w);
-
-
-gs_time.contentOffset = new Vector2( c1i,c2i);
-gs_time.fontSize = ci;
-
-
-float cr = police_damage.fontSize;
- int cri = (int)(cr * ratio_w);
-
-police_damage.fontSize = cri;
-
-
-float c2r = gs_c_g_p.fontSize;
- int c2ri = (int)(c2r * ratio_w);
-
-gs_c_g_p.fontSize = c2ri;
+gs_c_g_p.fontSize = (int)(gs_c_g_p.fontSize * ratio_w);
 
 }
 	

@@ -81,17 +81,8 @@ rect_reklam= new Rect(Screen.width / 2 - reklam_width/2, Screen.height/2.55f, re
 GameControlsNew.end_game_state=false;
 GameControlsNew.complete_game=false;
 	
-float cs = eg_text.fontSize;
-int csi = (int)(cs * ratio_w);
-
-float cs1 = eg_text.contentOffset.x;
-int csi1 = (int)(cs1 * ratio_w);
-
-float cs2 = eg_text.contentOffset.y;
-int csi2 = (int)(cs2 * ratio_w);
-
-eg_text.contentOffset = new Vector2( csi1,csi2);
-eg_text.fontSize = csi;
+eg_text.contentOffset = new Vector2( (int)(eg_text.contentOffset.x * ratio_w),(int)(eg_text.contentOffset.y * ratio_w));
+eg_text.fontSize = (int)(eg_text.fontSize * ratio_w);
 
 }
 
